@@ -38,8 +38,7 @@ namespace DotNetExternalCommandAdapter
 					return null;
 				}
 				// With a null argument list, this needs a public parameterless constructor.
-				object retVal = Activator.CreateInstance(type,null);
-				return retVal;
+				return Activator.CreateInstance(type,null);
 			}
 			catch(Exception ){return null;}
 		}

@@ -51,7 +51,7 @@ namespace DotNetExternalCommandAdapter
 				return bmp.GetHbitmap(); 
 			}
 			// A zero handle means the command supplied no bitmap.
-			return new IntPtr(); 
+			return IntPtr.Zero; 
 		}
 
         // array of 8-bit values. VB wants 32-bit value.
@@ -62,7 +62,7 @@ namespace DotNetExternalCommandAdapter
             {
                 return bmp.GetHbitmap();
             }
-            return new IntPtr();
+            return IntPtr.Zero;
         }
 	
 		public string getDescription()
