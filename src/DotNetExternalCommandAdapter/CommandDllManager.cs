@@ -8,7 +8,7 @@ using BusinessObjects.CrystalReports.DotNetExternalCommand;
 namespace DotNetExternalCommandAdapter
 {
 	/// <summary>
-	/// Summary description for CommandDLlManagerImpl.
+	/// Summary description for CommandDllManager.
 	/// </summary>
     [ProgId("DotNetExternalCommandAdapter.Manager")]
     [Guid("E24F1EEE-DE19-4206-87C6-D1EC766DAA7F")]

@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 namespace DotNetExternalCommandAdapter
 {
 	/// <summary>
-	/// Summary description for ICommandDLlManager.
+	/// Summary description for ICommandDllManager.
 	/// </summary>
     [InterfaceType(ComInterfaceType.InterfaceIsDual)]
 	[Guid("2C24127B-E344-4e6a-BB14-44D974901815")]
